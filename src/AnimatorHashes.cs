@@ -52,6 +52,10 @@ public static class AnimatorHashes
         t_ChangeGun = Animator.StringToHash("ChangeGun");
         i_CurrentGun = Animator.StringToHash("CurrentGun");
         t_ReceivePunch = Animator.StringToHash("ReceivePunch");
+        f_Walking = Animator.StringToHash("Walking");
+        t_JumpOut = Animator.StringToHash("JumpOut");
+        f_Fear = Animator.StringToHash("Fear");
+        f_Idle = Animator.StringToHash("Idle");
       
        
     }

@@ -67,6 +67,6 @@ public class MusicGenerator : MonoBehaviour {
 
     public void Set(float temp)
     {
-        
+        cur_temp = temp;
     }
 }

@@ -60,6 +60,17 @@ namespace InAppGTA
             }
         }
 
+        /// <summary>
+        /// The shop's buy button for a package.
+        /// </summary>
+        public void OnClickBuyPackage(TypeInApp package)
+        {
+            if (ClickBuyPackage != null)
+            {
+                ClickBuyPackage(package);
+            }
+        }
+
         private void Init_InApp()
         {
             ListIdAllInApp = IAPBase.Instance.GetIdAllItems();

@@ -21,9 +21,9 @@ namespace OSM
 			currentCar = ObjectCreator.Instance.CreateFromNewPrefab("Car" + UnityEngine.Random.Range(1, 12));
 			Transform icon = ObjectCreator.Instance.CreateFromNewPrefab("Icon").transform;
 			icon.SetParent(currentCar.transform);
-			// Set after parenting, so this is a world position: the icon sits at height 150 at the
-			// world origin, not above the car.
-			icon.position = new Vector3(0f, 150f, 0f);
+			// Set after parenting as a local position, so the icon stands 150 above the car and
+			// moves with it.
+			icon.localPosition = new Vector3(0f, 150f, 0f);
 			icon.localScale = Vector3.one * 30f;
 			// Navigation and traffic AI are turned off so the car stays parked at the start
 			// checkpoint until the player takes it.
@@ -128,6 +128,7 @@ namespace OSM
 
 			CheckPointArrow.Instance.Clear();
 			CheckpointsCars.I.MainCheckPoint.Enter -= AddTime;
+			CheckpointsCars.I.Finish -= CompleteMission;
 			UIControlViewer.inst.OnGetOutOfCar -= ExitCar;
 			UIControlViewer.inst.OnGetInCar -= EnterCar;
 			BlackScreen.Instance.Show(1f);

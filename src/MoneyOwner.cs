@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class MoneyOwner : MonoBehaviour
+{
+    public int Cash;
+}

@@ -1,0 +1,11 @@
+namespace OSM
+{
+	public enum OSMMissionState
+	{
+		Ready,
+		Start,
+		Cancel,
+		Fail,
+		Complete
+	}
+}

@@ -1,0 +1,10 @@
+namespace OSM
+{
+	public enum OSMTypeMission
+	{
+		KillingPeople,
+		StealingCars,
+		Survival,
+		Courier
+	}
+}

@@ -1,0 +1,11 @@
+namespace OSM
+{
+	/// <summary>
+	/// Normal has no time limit; Timed runs against OSMTimeController.
+	/// </summary>
+	public enum OSMTypeMissionMod
+	{
+		Normal,
+		Timed
+	}
+}

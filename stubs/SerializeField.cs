@@ -1,0 +1,7 @@
+// Engine stand-in (UnityEngine.SerializeField): a private field that Instantiate copies.
+namespace UnityEngine
+{
+    public class SerializeField : System.Attribute
+    {
+    }
+}

@@ -21,9 +21,10 @@ public class CheckPoint : MonoBehaviour
 
     private void Update()
     {
-        bool now = (Player.CurrentObjectPlayerControl.position - transform.position).sqrMagnitude <= Radius * Radius;
-        if (now && !inside && Enter != null)
+        bool wasInside = inside;
+        // Set before Enter, whose handlers may Place the checkpoint anew.
+        inside = (Player.CurrentObjectPlayerControl.position - transform.position).sqrMagnitude <= Radius * Radius;
+        if (inside && !wasInside && Enter != null)
             Enter();
-        inside = now;
     }
 }

@@ -22,6 +22,7 @@ public class Player : MonoBehaviour
         else
         {
             Destroy(gameObject);
+            return;
         }
 
         PlayerGameObject = gameObject;

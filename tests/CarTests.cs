@@ -43,6 +43,8 @@ public class CarTests : SceneTest
     [Fact]
     public void GettingInHandsControlToTheCarAndGettingOutGivesItBack()
     {
+        // A second player removes itself and leaves the first one's references alone.
+        Add<Player>("Player");
         GameObject car = NewCar(new Vector3(10f, 0f, 0f));
         UIControlViewer.inst.GetInCar(car);
         car.transform.position = new Vector3(50f, 0f, 0f);
@@ -50,6 +52,7 @@ public class CarTests : SceneTest
 
         Assert.Equal(car.transform.position, SceneBuilder.Camera.transform.position);
         Assert.False(Player.PlayerGameObject.activeSelf);
+        Assert.False(Player.Instance.gameObject.activeSelf);
         Assert.True(car.CompareTag("Player"));
         Assert.Equal(new Vector3(40f, 0f, 0f), Player.PlayerTransform.position);
 

@@ -20,6 +20,7 @@ namespace OSM
 			MissionEnd = null;
 			MissionCancel = null;
 			MissionFail = null;
+			MissionPreStart = null;
 		}
 
 		/// <summary>

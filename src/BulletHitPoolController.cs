@@ -25,13 +25,13 @@ public class BulletHitPoolController : MonoBehaviour {
             for (int i = 0; i < 15; i++) {
                 // Fifteen inactive copies per type; this count must match the 15 wrap limit in
                 // GetHitObjectFromPool.
-                HitPools[k][i] = Instantiate(HitPrefabs[k], Vector3.zero, HitPrefabs[k].transform.rotation) as GameObject;
+                HitPools[k][i] = Instantiate(HitPrefabs[k], Vector3.zero, HitPrefabs[k].transform.rotation);
                 HitPools[k][i].SetActive(false);
             }
         }
 
         for (int i = 0; i < 10; i++) {
-            BloodPoolPool[i] = Instantiate(BloodPoolPrefab, Vector3.zero, BloodPoolPrefab.transform.rotation) as GameObject;
+            BloodPoolPool[i] = Instantiate(BloodPoolPrefab, Vector3.zero, BloodPoolPrefab.transform.rotation);
             BloodPoolPool[i].SetActive(false);
         }
     }

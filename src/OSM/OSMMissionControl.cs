@@ -48,7 +48,7 @@ namespace OSM
 					}
 					// For Survival this reads as a ratio of the count to the star level, not
 					// completion progress.
-					Info.Progress = (float)info.CurrentCount / (float)info.TargetCount;
+					Info.Progress = (float)info.CurrentCount / info.TargetCount;
 					Info.Timed = info.TypeMissionMod == OSMTypeMissionMod.Timed;
 					if (info.TypeMissionMod == OSMTypeMissionMod.Timed) {
 						Info.Timer = OSMTimeController.TimeToString(info.CurrentTimer);

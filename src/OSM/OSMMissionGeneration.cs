@@ -73,7 +73,7 @@ namespace OSM
 			// One of 10, 15 or 20 targets.
 			newInfo.TargetCount = UnityEngine.Random.Range(2, 5) * 5;
 			// Difficulty d scales by 1 + d/10, giving 1.0..2.0; money grows with its square.
-			float difficultFloat = (1f + (float)newInfo.Difficulty / 10f);
+			float difficultFloat = (1f + newInfo.Difficulty / 10f);
 			// E.g. 15 targets at difficulty 5: 10*15*1.5*1.5 = 337.5, rounded up to 338.
 			newInfo.Reward.Add("money", Mathf.CeilToInt(10 * newInfo.TargetCount * difficultFloat * difficultFloat));
 			// E.g. 15 targets at difficulty 5: ceil(10/1.5*15) = 100, plus 30 gives 130 seconds.
@@ -97,7 +97,7 @@ namespace OSM
 			bool isTimed = newInfo.TypeMissionMod == OSMTypeMissionMod.Timed;
 			// 20..50 targets, as the upper bound is exclusive.
 			newInfo.TargetCount = UnityEngine.Random.Range(20, 51);
-			float difficultFloat = (1f + (float)newInfo.Difficulty / 10f);
+			float difficultFloat = (1f + newInfo.Difficulty / 10f);
 			newInfo.Reward.Add("money", Mathf.CeilToInt(10 * newInfo.TargetCount * difficultFloat * difficultFloat));
 			// E.g. 30 targets at difficulty 0: 5*30 = 150, plus 60 gives 210 seconds.
 			int timeToComplete = Mathf.CeilToInt(5f / difficultFloat * newInfo.TargetCount) + 60;
@@ -119,7 +119,7 @@ namespace OSM
 			newInfo.IsTarget = true;
 			bool isTimed = newInfo.TypeMissionMod == OSMTypeMissionMod.Timed;
 			newInfo.TargetCount = 1;
-			float difficultFloat = (1f + (float)newInfo.Difficulty / 10f);
+			float difficultFloat = (1f + newInfo.Difficulty / 10f);
 			// One of 30, 35 or 40 points; only rewards and time use it, TargetCount stays 1.
 			int distancePoints = UnityEngine.Random.Range(6, 9) * 5;
 			newInfo.Reward.Add("money", Mathf.CeilToInt(10 * distancePoints * difficultFloat * difficultFloat));
@@ -165,7 +165,7 @@ namespace OSM
 			newInfo.TypeMissionMod = OSMTypeMissionMod.Timed;
 			newInfo.Difficulty = UnityEngine.Random.Range(0, 11);
 			newInfo.TargetCount = 1;
-			float difficultFloat = (1f + (float)newInfo.Difficulty / 10f);
+			float difficultFloat = (1f + newInfo.Difficulty / 10f);
 			// Range(1, 2) returns only 1, so there are always 4 checkpoints.
 			int checkPointsCount = UnityEngine.Random.Range(1, 2) * 4;
 			newInfo.Reward.Add("money", Mathf.CeilToInt(50 * checkPointsCount * difficultFloat * difficultFloat));

@@ -10,13 +10,13 @@ public class MoveYhisMaterial : MonoBehaviour {
 
     private void Start() {
         arrow = GetComponent<Renderer>().material;
-        arrow.mainTextureOffset = new Vector2(0.0f, 0.0f);
+        arrow.mainTextureOffset = Vector2.zero;
     }
 
     void FixedUpdate() {
         // Advances about one unit per second of fixed time and wraps to zero once past 1.
         if (arrow.mainTextureOffset.y > 1)
-            arrow.mainTextureOffset = new Vector2(0.0f, 0.0f);
+            arrow.mainTextureOffset = Vector2.zero;
         else
             arrow.mainTextureOffset = new Vector2(0.0f, arrow.mainTextureOffset.y + Time.fixedDeltaTime);
     }

@@ -11,7 +11,7 @@ public class Tracker : MonoBehaviour
     public bool fixX;
     public bool fixY;
     public bool fixZ;
-    public Vector3 Offset = new Vector3(0,0,0);
+    public Vector3 Offset = Vector3.zero;
 
     private void Awake()
     {

@@ -124,7 +124,7 @@ namespace OSM
 			int distancePoints = UnityEngine.Random.Range(6, 9) * 5;
 			newInfo.Reward.Add("money", Mathf.CeilToInt(10 * distancePoints * difficultFloat * difficultFloat));
 			int timeToComplete = Mathf.CeilToInt(10f / difficultFloat * distancePoints);
-			newInfo.TargetTimer = isTimed ? new TimeSpan(0, 0, Mathf.CeilToInt(10f / difficultFloat * distancePoints)) : TimeSpan.Zero;
+			newInfo.TargetTimer = isTimed ? new TimeSpan(0, 0, timeToComplete) : TimeSpan.Zero;
 			newInfo.CurrentTimer = newInfo.TargetTimer;
 			if (isTimed) {
 				newInfo.Reward.Add("ammo_m16", newInfo.Difficulty * 2 + 10);

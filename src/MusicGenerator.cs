@@ -19,35 +19,35 @@ public class MusicGenerator : MonoBehaviour {
     {
         if(cur_temp < 0.2f)
         {
-            float amixer, aname;
-            action.audioMixer.GetFloat("ActionVolume", out amixer);
-            action.audioMixer.GetFloat("NoActionVolume", out aname);
+            float outgoingVolume, incomingVolume;
+            action.audioMixer.GetFloat("ActionVolume", out outgoingVolume);
+            action.audioMixer.GetFloat("NoActionVolume", out incomingVolume);
             // The incoming track is raised to 0 dB first; only then does the outgoing track fade
             // down to -80.
-            if (aname < 0)
+            if (incomingVolume < 0)
             {
                 // At speed_change 0.1 the volume moves 8 dB per second, so a full -80 to 0 fade
                 // takes about ten seconds.
-                action.audioMixer.SetFloat("NoActionVolume", aname + 80f * Time.deltaTime * speed_change);
+                action.audioMixer.SetFloat("NoActionVolume", incomingVolume + 80f * Time.deltaTime * speed_change);
             }
             else
             {
-                if (amixer > -80) action.audioMixer.SetFloat("ActionVolume", amixer - 80f * Time.deltaTime * speed_change);
+                if (outgoingVolume > -80) action.audioMixer.SetFloat("ActionVolume", outgoingVolume - 80f * Time.deltaTime * speed_change);
             }
         }
         else
         {
-            float amixer,aname;
-            action.audioMixer.GetFloat("NoActionVolume", out amixer);
-            action.audioMixer.GetFloat("ActionVolume", out aname);
+            float outgoingVolume,incomingVolume;
+            action.audioMixer.GetFloat("NoActionVolume", out outgoingVolume);
+            action.audioMixer.GetFloat("ActionVolume", out incomingVolume);
 
-            if (aname < 0)
+            if (incomingVolume < 0)
             {
-                action.audioMixer.SetFloat("ActionVolume", aname + 80f * Time.deltaTime * speed_change);
+                action.audioMixer.SetFloat("ActionVolume", incomingVolume + 80f * Time.deltaTime * speed_change);
             }
             else
             {
-                if (amixer > -80) action.audioMixer.SetFloat("NoActionVolume", amixer - 80f * Time.deltaTime * speed_change);
+                if (outgoingVolume > -80) action.audioMixer.SetFloat("NoActionVolume", outgoingVolume - 80f * Time.deltaTime * speed_change);
             }
         }
 

@@ -77,28 +77,28 @@ namespace InAppGTA
 
             // The enum value is used directly as an index into the store's id list, so TypeInApp
             // order must match GetIdAllItems order.
-            ClickBuyPackage += (TypeInApp arg1) =>
+            ClickBuyPackage += (TypeInApp package) =>
             {
-                IAPBase.Instance.Buy(ListIdAllInApp[(int)arg1]);
+                IAPBase.Instance.Buy(ListIdAllInApp[(int)package]);
             };
 
             // Ids are compared by position 0, 1 and 2; a list shorter than three throws here, and
             // unmatched ids grant nothing.
-            IAPBase.Instance.PurchaseEffect += (string arg1) =>
+            IAPBase.Instance.PurchaseEffect += (string productId) =>
             {
-                if (arg1 == ListIdAllInApp[0])
+                if (productId == ListIdAllInApp[0])
                 {
                     BuyPackage(TypeInApp.Ammo);
 
                     UserAnalytics.PushMessageSent("Игрок преобрел внутриигровую покупку: st_guam_Package");
                 }
-                else if (arg1 == ListIdAllInApp[1])
+                else if (productId == ListIdAllInApp[1])
                 {
                     BuyPackage(TypeInApp.Ammo_FirstAid);
 
                     UserAnalytics.PushMessageSent("Игрок преобрел внутриигровую покупку: st_guamme_Package");
                 }
-                else if (arg1 == ListIdAllInApp[2])
+                else if (productId == ListIdAllInApp[2])
                 {
                     BuyPackage(TypeInApp.Ammo_FirstAid_Armor);
 

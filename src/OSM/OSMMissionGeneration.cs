@@ -15,13 +15,13 @@ namespace OSM
 				case 0:
 					// On foot: the killer is the player and has no CarUserMover, and the victim is
 					// not the player.
-					Conditions = (InfoAboutDeathUnit arg) => arg.Killer != null && !arg.Victim.CompareTag ("Player") && arg.Killer.GetComponent<CarUserMover> () == null && arg.Killer.CompareTag ("Player");
+					Conditions = (InfoAboutDeathUnit infoDeath) => infoDeath.Killer != null && !infoDeath.Victim.CompareTag ("Player") && infoDeath.Killer.GetComponent<CarUserMover> () == null && infoDeath.Killer.CompareTag ("Player");
 					break;
 				case 2:
-					Conditions = (arg) => {
-						CarUserMover carUserMover = arg.Killer != null ? arg.Killer.GetComponent<CarUserMover> () : null;
+					Conditions = (infoDeath) => {
+						CarUserMover carUserMover = infoDeath.Killer != null ? infoDeath.Killer.GetComponent<CarUserMover> () : null;
                         // Run over: the killer is the player's car, driven by the player.
-                        return arg.Killer != null && !arg.Victim.CompareTag("Player") && carUserMover != null && carUserMover.IsPlayerControlled() && arg.Killer.CompareTag("Player");
+                        return infoDeath.Killer != null && !infoDeath.Victim.CompareTag("Player") && carUserMover != null && carUserMover.IsPlayerControlled() && infoDeath.Killer.CompareTag("Player");
 					};
 					break;
 			}
